@@ -49,7 +49,7 @@ namespace MoneyAndExperienceMultiplier
  
             if (ExperienceMultiplierActive.Value == true)
             {
-                MultiplyExpereniceGained(ExperienceMultiplierValue.Value);
+                MultiplyExperienceGained(ExperienceMultiplierValue.Value);
             }
         }
 
@@ -66,7 +66,7 @@ namespace MoneyAndExperienceMultiplier
             };
         }
 
-        public void MultiplyExpereniceGained(float multiplier)
+        public void MultiplyExperienceGained(float multiplier)
         {
             On.RoR2.ExperienceManager.AwardExperience += (orig, self, origin, body, amount) =>
             {
