@@ -10,7 +10,7 @@ namespace MoneyAndExperienceMultiplier
 
     public class MoneyAndExperienceMultiplier : BaseUnityPlugin
     {
-        // Config entrys
+        // Config entries
         public static BepInEx.Configuration.ConfigEntry<bool> MoneyMultiplierActive { get; set; }
 
         public static BepInEx.Configuration.ConfigEntry<float> MoneyMultiplierValue { get; set; }
